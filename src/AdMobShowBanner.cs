@@ -1,0 +1,44 @@
+using UnityEngine;
+
+public class AdMobShowBanner : MonoBehaviour
+{	
+	[HideInInspector]
+	public GameObject SETUP;
+	
+	public int BannerNumber;
+	
+	void Start () 
+	{
+		if(SETUP.GetComponent<AdMobSetup>().AdMobEnabled == true)
+		{
+			if(AdMobStatic.BannerViews != null)
+			{
+				if(AdMobStatic.BannerViews[BannerNumber] != null)
+				{
+					AdMobStatic.BannerViews[BannerNumber].Show();
+				}
+				else
+				{
+					AdMobStatic.RequestBanner(BannerNumber);
+					AdMobStatic.BannerViews[BannerNumber].Show();
+				}	
+			}
+			else
+			{
+				AdMobStatic.Banners = SETUP.GetComponent<AdMobSetup>().Banners;
+				AdMobStatic.BannerViews = new GoogleMobileAds.Api.BannerView[AdMobStatic.Banners.Length];
+				
+				AdMobStatic.RequestBanner(BannerNumber);
+				AdMobStatic.BannerViews[BannerNumber].Show();
+			}
+		}
+	}
+	
+	void OnDisable()
+	{
+		if(SETUP.GetComponent<AdMobSetup>().AdMobEnabled == true)
+		{
+			AdMobStatic.BannerViews[BannerNumber].Hide();
+		}
+	}
+}
