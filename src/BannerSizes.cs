@@ -1,0 +1,1 @@
+public enum BannerSizes {BannerAd, SmartBanner};

@@ -1,0 +1,1 @@
+public enum GroovePosition {LeftUp, LeftDown, RightUp, RightDown};

@@ -1,0 +1,1 @@
+public enum WolfPosition {LeftUp, LeftDown, RightUp, RightDown};
