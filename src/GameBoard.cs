@@ -402,7 +402,8 @@ public class GameBoard : MonoBehaviour
             ShowLives(0);
             Debug.Log("GAME IS OVER!");
 
-            GameObject.Find("gameover").audio.Play();
+            if (Sound.IsEnabled())
+                GameObject.Find("gameover").audio.Play();
 
             //GameOver
             GameSettings.Current.GameOver = true;
@@ -1397,6 +1398,7 @@ public class GameBoard : MonoBehaviour
             CurrentEggOnScreenNeeded = 1;
 
             Rabbit.SetActive(true);
+            RabbitVisible = true;
             RabbitHand0.SetActive(true);
 
             wolf = new WolfClass();
