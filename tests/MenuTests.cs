@@ -60,6 +60,24 @@ public class MenuTests : Launch
 	}
 
 	[Fact]
+	public void HiScoresKeepTheBestScoreOfEachGameWithItsThousands()
+	{
+		GameSettings.Current.CurrentGameType = "A";
+		GameSettings.Current.GameScore = 40;
+		GameSettings.Current.GameCountForHiScore = 2;
+		HiScores.SaveHiScore();
+		GameSettings.Current.GameScore = 900;
+		GameSettings.Current.GameCountForHiScore = 1;
+		HiScores.SaveHiScore();
+		GameSettings.Current.CurrentGameType = "B";
+		GameSettings.Current.GameScore = 7;
+		GameSettings.Current.GameCountForHiScore = 0;
+		HiScores.SaveHiScore();
+		Assert.Equal(2040, PlayerPrefs.GetInt("HighScoresInGameA"));
+		Assert.Equal(7, PlayerPrefs.GetInt("HighScoresInGameB"));
+	}
+
+	[Fact]
 	public void PlayClicksAnimatesAndLoadsTheGameAfterAFifthOfASecond()
 	{
 		Engine.LoadScene("Menu");
