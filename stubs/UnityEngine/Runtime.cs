@@ -257,12 +257,9 @@ namespace UnityEngine
 	{
 		internal CultureInfo Locale;
 
+		// getDisplayLanguage: the language's name in English.
 		public T Call<T>(string methodName, params object[] args)
 		{
-			if (methodName != "getDisplayLanguage")
-			{
-				throw new NotSupportedException(methodName);
-			}
 			return (T)(object)Application.LanguageName(Locale);
 		}
 	}
@@ -271,17 +268,15 @@ namespace UnityEngine
 	{
 		public AndroidJavaClass(string className)
 		{
-			if (className != "java/util/Locale")
-			{
-				throw new NotSupportedException(className);
-			}
 		}
 
+		// getDefault: the phone's locale.
 		public T CallStatic<T>(string methodName, params object[] args)
 		{
 			return (T)(object)new AndroidJavaObject { Locale = CultureInfo.CurrentCulture };
 		}
 
+		// US: the locale of American English.
 		public T GetStatic<T>(string fieldName)
 		{
 			return (T)(object)new AndroidJavaObject { Locale = CultureInfo.GetCultureInfo("en-US") };
