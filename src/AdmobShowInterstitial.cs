@@ -33,7 +33,7 @@ public class AdMobShowInterstitial : MonoBehaviour {
 		/// Dictionary.Add throws if another enabled instance already uses the same
 		/// InterstitialNumber.
 		/// </summary>
-		void Awake () {
+		void OnEnable () {
 				AdMobStatic.CurrentInterstitials.Add(this.InterstitialNumber, this.gameObject);
 		}
 
@@ -72,6 +72,12 @@ public class AdMobShowInterstitial : MonoBehaviour {
 										// the ad had not loaded, so restoring Repeat makes the
 										// next call due again.
 										AdMobStatic.InterstitialShowFrequences[InterstitialNumber]=AdMobStatic.Interstitials[InterstitialNumber].Repeat;
+								}
+								else if (AdMobStatic.Interstitials[InterstitialNumber].Repeat == -2)
+								{
+										// The show-once call was due but the ad had not loaded, so it
+										// stays due.
+										AdMobStatic.Interstitials[InterstitialNumber].Repeat = -1;
 								}
 						}
 						}

@@ -63,4 +63,31 @@ public class AdTests : Launch
 		}
 		Assert.Equal(Shows, Seen);
 	}
+
+	// The object is disabled and enabled again in its scene: it stays reachable by number.
+	[Fact]
+	public void InterstitialStaysReachableAfterItsObjectIsEnabledAgain()
+	{
+		ToGame();
+		GameObject Interstitial = GameObject.Find("Interstitial");
+		Interstitial.SetActive(false);
+		Interstitial.SetActive(true);
+		AdMobStatic.ShowInterstitial(1);
+		Assert.Equal(1, Count("interstitial shown: game-over-interstitial"));
+	}
+
+	// A show-once slot that is due while its ad is still loading shows once the ad has loaded.
+	[Fact]
+	public void ShowOnceInterstitialWaitsForItsAdToLoad()
+	{
+		Engine.LoadScene("Game");
+		GameObject.Find("AdMobSetup").GetComponent<AdMobSetup>().Interstitials[1].Repeat = -1;
+		AdMobStatic.ShowInterstitial(1);
+		AdMobStatic.InterstitialAds[1] = new InterstitialAd("game-over-interstitial");
+		AdMobStatic.ShowInterstitial(1);
+		Assert.Equal(0, Count("interstitial shown"));
+		AdMobStatic.InterstitialAds[1].LoadAd(AdMobStatic.createAdRequest());
+		AdMobStatic.ShowInterstitial(1);
+		Assert.Equal(1, Count("interstitial shown: game-over-interstitial"));
+	}
 }
