@@ -678,6 +678,9 @@ public class GameBoard : MonoBehaviour
             AddLivesAnimationActive = true;
 
             ShowLives(6);
+            BlinkingLive1 = null;
+            BlinkingLive2 = null;
+            BlinkingLive3 = null;
 
             if (GameSettings.Current.LifeCount == 5)
             {
