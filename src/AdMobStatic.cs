@@ -26,40 +26,40 @@ public class AdMobStatic : MonoBehaviour {
 		/// <summary>
 		/// Посылает запрос на загрузку объявления
 		/// </summary>
-		public static void RequestInterstitial(int InterstitialNuber){
+		public static void RequestInterstitial(int InterstitialNumber){
 				
 				// Only the Android unit ID is read, whatever the build platform.
-				string AndroidInterstitial = Interstitials[InterstitialNuber].AndroidInterstitial;
+				string AndroidInterstitial = Interstitials[InterstitialNumber].AndroidInterstitial;
 				
-				InterstitialAds[InterstitialNuber] = new InterstitialAd(AndroidInterstitial);
-				InterstitialAds[InterstitialNuber].LoadAd (createAdRequest ());
+				InterstitialAds[InterstitialNumber] = new InterstitialAd(AndroidInterstitial);
+				InterstitialAds[InterstitialNumber].LoadAd (createAdRequest ());
 		}
 		
 		/// <summary>
 		/// Посылает запрос на загрузку баннера
 		/// </summary>
-		public static void RequestBanner(int BannerViewNuber){
+		public static void RequestBanner(int BannerNumber){
 				
-				string AndroidBanner = Banners[BannerViewNuber].AndroidBanner;
+				string AndroidBanner = Banners[BannerNumber].AndroidBanner;
 				
 				AdSize CurrentAdSize = AdSize.Banner;
 				
 				// AdSize.Banner stays the default when the setting is neither BannerAd nor
 				// SmartBanner.
-				if (Banners[BannerViewNuber].AdSize == BannerSizes.BannerAd)
+				if (Banners[BannerNumber].AdSize == BannerSizes.BannerAd)
 				{
 						CurrentAdSize = AdSize.Banner;
 				}
-				if (Banners[BannerViewNuber].AdSize == BannerSizes.SmartBanner)
+				if (Banners[BannerNumber].AdSize == BannerSizes.SmartBanner)
 				{
 						CurrentAdSize = AdSize.SmartBanner;
 				}
 				
-				BannerViews[BannerViewNuber] = new BannerView(AndroidBanner, CurrentAdSize, Banners[BannerViewNuber].BannerPosition);
-				BannerViews[BannerViewNuber].LoadAd (createAdRequest ());
+				BannerViews[BannerNumber] = new BannerView(AndroidBanner, CurrentAdSize, Banners[BannerNumber].BannerPosition);
+				BannerViews[BannerNumber].LoadAd (createAdRequest ());
 				// The banner is hidden right after loading starts, so it stays off screen until
 				// something shows it.
-				BannerViews[BannerViewNuber].Hide();
+				BannerViews[BannerNumber].Hide();
 		}
 
 		/// <summary>
