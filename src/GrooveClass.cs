@@ -3,7 +3,7 @@ using UnityEngine;
 public class GrooveClass
 {
 	GameBoard Board;
-	public int CurrentGrove;
+	public int CurrentGroove;
 	//новые яйца
 	public int NewLeftUpEgg;
 	public int NewLeftDownEgg;
@@ -204,7 +204,7 @@ public class GrooveClass
 			{
 				if(GameSettings.Current.LifeCount == 6)
 				{
-					if (CurrentGrove == 0)
+					if (CurrentGroove == 0)
 					{
 						GrooveTurn(GroovePosition.LeftUp);
 						i = LeftUpGroove[0]+LeftUpGroove[1]+LeftUpGroove[2]+LeftUpGroove[3]+LeftUpGroove[4];
@@ -214,10 +214,10 @@ public class GrooveClass
 							 i = 0;
 						}
 						
-						CurrentGrove ++;
+						CurrentGroove ++;
 					}
 					else
-						if (CurrentGrove == 1)
+						if (CurrentGroove == 1)
 						{
 							GrooveTurn(GroovePosition.RightUp);
 							i = RightUpGroove[0]+RightUpGroove[1]+RightUpGroove[2]+RightUpGroove[3]+RightUpGroove[4];
@@ -227,10 +227,10 @@ public class GrooveClass
 								 i = 0;
 							}
 							
-							CurrentGrove ++;
+							CurrentGroove ++;
 						}
 						else
-							if (CurrentGrove == 2)
+							if (CurrentGroove == 2)
 							{
 								GrooveTurn(GroovePosition.RightDown);
 								i = RightDownGroove[0]+RightDownGroove[1]+RightDownGroove[2]+RightDownGroove[3]+RightDownGroove[4];
@@ -240,13 +240,13 @@ public class GrooveClass
 									 i = 0;
 								}
 								
-								CurrentGrove = 0;
+								CurrentGroove = 0;
 							}
 				}
 				
 				if(GameSettings.Current.LifeCount == 5 || GameSettings.Current.LifeCount == 4)
 				{
-					if (CurrentGrove == 0)
+					if (CurrentGroove == 0)
 					{
 						GrooveTurn(GroovePosition.LeftUp);
 						i = LeftUpGroove[0]+LeftUpGroove[1]+LeftUpGroove[2]+LeftUpGroove[3]+LeftUpGroove[4];
@@ -256,10 +256,10 @@ public class GrooveClass
 							 i = 0;
 						}
 						
-						CurrentGrove ++;
+						CurrentGroove ++;
 					}
 					else
-						if (CurrentGrove == 1)
+						if (CurrentGroove == 1)
 						{
 							GrooveTurn(GroovePosition.RightUp);
 							i = RightUpGroove[0]+RightUpGroove[1]+RightUpGroove[2]+RightUpGroove[3]+RightUpGroove[4];
@@ -269,10 +269,10 @@ public class GrooveClass
 								 i = 0;
 							}
 							
-							CurrentGrove ++;
+							CurrentGroove ++;
 						}
 						else
-							if (CurrentGrove == 2)
+							if (CurrentGroove == 2)
 							{
 								GrooveTurn(GroovePosition.LeftDown);
 								i = LeftDownGroove[0]+LeftDownGroove[1]+LeftDownGroove[2]+LeftDownGroove[3]+LeftDownGroove[4];
@@ -282,13 +282,13 @@ public class GrooveClass
 									 i = 0;
 								}
 								
-								CurrentGrove = 0;
+								CurrentGroove = 0;
 							}
 				}
 				
 				if(GameSettings.Current.LifeCount == 3 || GameSettings.Current.LifeCount == 2)
 				{
-					if (CurrentGrove == 0)
+					if (CurrentGroove == 0)
 					{
 						GrooveTurn(GroovePosition.RightUp);
 						i = RightUpGroove[0]+RightUpGroove[1]+RightUpGroove[2]+RightUpGroove[3]+RightUpGroove[4];
@@ -298,10 +298,10 @@ public class GrooveClass
 							 i = 0;
 						}
 						
-						CurrentGrove ++;
+						CurrentGroove ++;
 					}
 					else
-						if (CurrentGrove == 1)
+						if (CurrentGroove == 1)
 						{
 							GrooveTurn(GroovePosition.LeftDown);
 							i = LeftDownGroove[0]+LeftDownGroove[1]+LeftDownGroove[2]+LeftDownGroove[3]+LeftDownGroove[4];
@@ -311,10 +311,10 @@ public class GrooveClass
 								 i = 0;
 							}
 							
-							CurrentGrove ++;
+							CurrentGroove ++;
 						}
 						else
-							if (CurrentGrove == 2)
+							if (CurrentGroove == 2)
 							{
 								GrooveTurn(GroovePosition.RightDown);
 								i = RightDownGroove[0]+RightDownGroove[1]+RightDownGroove[2]+RightDownGroove[3]+RightDownGroove[4];
@@ -324,13 +324,13 @@ public class GrooveClass
 									i = 0;
 								}
 								
-								CurrentGrove = 0;
+								CurrentGroove = 0;
 							}
 				}
 				
 				if(GameSettings.Current.LifeCount == 1 || GameSettings.Current.LifeCount == 0)
 				{
-					if (CurrentGrove == 0)
+					if (CurrentGroove == 0)
 					{
 						GrooveTurn(GroovePosition.LeftUp);
 						i = LeftUpGroove[0]+LeftUpGroove[1]+LeftUpGroove[2]+LeftUpGroove[3]+LeftUpGroove[4];
@@ -340,10 +340,10 @@ public class GrooveClass
 							 i = 0;
 						}
 						
-						CurrentGrove ++;
+						CurrentGroove ++;
 					}
 					else
-						if (CurrentGrove == 1)
+						if (CurrentGroove == 1)
 						{
 							GrooveTurn(GroovePosition.LeftDown);
 							i = LeftDownGroove[0]+LeftDownGroove[1]+LeftDownGroove[2]+LeftDownGroove[3]+LeftDownGroove[4];
@@ -353,10 +353,10 @@ public class GrooveClass
 								 i = 0;
 							}
 							
-							CurrentGrove ++;
+							CurrentGroove ++;
 						}
 						else
-							if (CurrentGrove == 2)
+							if (CurrentGroove == 2)
 							{
 								GrooveTurn(GroovePosition.RightDown);
 								i = RightDownGroove[0]+RightDownGroove[1]+RightDownGroove[2]+RightDownGroove[3]+RightDownGroove[4];
@@ -366,14 +366,14 @@ public class GrooveClass
 									i = 0;
 								}
 								
-								CurrentGrove = 0;
+								CurrentGroove = 0;
 							}
 				}
 			}
 			
 			if (GameSettings.Current.CurrentGameType == "B")
 			{
-				if (CurrentGrove == 0)
+				if (CurrentGroove == 0)
 				{
 					GrooveTurn(GroovePosition.LeftUp);
 					i = LeftUpGroove[0]+LeftUpGroove[1]+LeftUpGroove[2]+LeftUpGroove[3]+LeftUpGroove[4];
@@ -383,10 +383,10 @@ public class GrooveClass
 						 i = 0;
 					}
 					
-					CurrentGrove ++;
+					CurrentGroove ++;
 				}
 				else
-					if (CurrentGrove == 1)
+					if (CurrentGroove == 1)
 					{
 						GrooveTurn(GroovePosition.RightUp);
 						i = RightUpGroove[0]+RightUpGroove[1]+RightUpGroove[2]+RightUpGroove[3]+RightUpGroove[4];
@@ -396,10 +396,10 @@ public class GrooveClass
 							 i = 0;
 						}
 						
-						CurrentGrove ++;
+						CurrentGroove ++;
 					}
 					else
-						if (CurrentGrove == 2)
+						if (CurrentGroove == 2)
 						{
 							GrooveTurn(GroovePosition.LeftDown);
 							i = LeftDownGroove[0]+LeftDownGroove[1]+LeftDownGroove[2]+LeftDownGroove[3]+LeftDownGroove[4];
@@ -409,10 +409,10 @@ public class GrooveClass
 								 i = 0;
 							}
 							
-							CurrentGrove ++;
+							CurrentGroove ++;
 						}
 						else
-							if (CurrentGrove == 3)
+							if (CurrentGroove == 3)
 							{
 								GrooveTurn(GroovePosition.RightDown);
 								i = RightDownGroove[0]+RightDownGroove[1]+RightDownGroove[2]+RightDownGroove[3]+RightDownGroove[4];
@@ -422,7 +422,7 @@ public class GrooveClass
 									i = 0;
 								}
 								
-								CurrentGrove = 0;
+								CurrentGroove = 0;
 							}
 			}
 		}
