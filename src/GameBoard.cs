@@ -6,7 +6,7 @@ public class GameBoard : MonoBehaviour
 {
 
     [HideInInspector]
-    public bool RabbitVisible = new bool();
+    public bool RabbitVisible;
 
     [Header("Objects on screen")]
 
@@ -266,9 +266,7 @@ public class GameBoard : MonoBehaviour
 
     void UpdateByRabbitTimer()
     {
-        var GameIsOn = true;
-
-        if (GameSettings.Current.GameOn == GameIsOn && !GameSettings.Current.GamePause)
+        if (GameSettings.Current.GameOn && !GameSettings.Current.GamePause)
         {
             if (!RabbitVisible)
             {
@@ -366,9 +364,7 @@ public class GameBoard : MonoBehaviour
 
     public void DecreaseLifeCount(int count)
     {
-        var cheatOn = true;
-
-        if (GameSettings.Current.LifeCount <= 2 && GameSettings.Current.CheatMode == cheatOn)
+        if (GameSettings.Current.LifeCount <= 2 && GameSettings.Current.CheatMode)
         {
             
         }
@@ -1062,9 +1058,7 @@ public class GameBoard : MonoBehaviour
 
     public void ClickRightButtonUp()
     {
-        var GameIsOn = true;
-
-        if (!GameSettings.Current.GamePause && GameSettings.Current.GameOn == GameIsOn && wolf != null)
+        if (!GameSettings.Current.GamePause && GameSettings.Current.GameOn && wolf != null)
         {
             wolf.ShowWolf(WolfPosition.RightUp);
         }
@@ -1090,9 +1084,7 @@ public class GameBoard : MonoBehaviour
 
     public void ClickRightButtonDown()
     {
-        var GameIsOn = true;
-
-        if (!GameSettings.Current.GamePause && GameSettings.Current.GameOn == GameIsOn && wolf != null)
+        if (!GameSettings.Current.GamePause && GameSettings.Current.GameOn && wolf != null)
         {
             wolf.ShowWolf(WolfPosition.RightDown);
         }
@@ -1116,9 +1108,7 @@ public class GameBoard : MonoBehaviour
 
     public void ClickLeftButtonUp()
     {
-        var GameIsOn = true;
-
-        if (!GameSettings.Current.GamePause && GameSettings.Current.GameOn == GameIsOn && wolf != null)
+        if (!GameSettings.Current.GamePause && GameSettings.Current.GameOn && wolf != null)
         {
             wolf.ShowWolf(WolfPosition.LeftUp);
         }
@@ -1142,9 +1132,7 @@ public class GameBoard : MonoBehaviour
 
     public void ClickLeftButtonDown()
     {
-        var GameIsOn = true;
-
-        if (!GameSettings.Current.GamePause && GameSettings.Current.GameOn == GameIsOn && wolf != null)
+        if (!GameSettings.Current.GamePause && GameSettings.Current.GameOn && wolf != null)
         {
             wolf.ShowWolf(WolfPosition.LeftDown);
         }
@@ -1218,17 +1206,15 @@ public class GameBoard : MonoBehaviour
 
     public void ClickMenuButton()
     {
-        var GameIsOn = true;
-
         if (!ChickenAnimationActive && !EggBrokeAnimationActive && !AddLivesAnimationActive)
         {
-            if (GameSettings.Current.GameOn == GameIsOn && !GameSettings.Current.GamePause && !GameSettings.Current.GameOver)
+            if (GameSettings.Current.GameOn && !GameSettings.Current.GamePause && !GameSettings.Current.GameOver)
             {
                 GameSettings.Current.GamePause = true;
                 PauseMenu.SetActive(true);
             }
 
-            else if (GameSettings.Current.GameOn == GameIsOn && GameSettings.Current.GamePause == GameIsOn && !GameSettings.Current.GameOver)
+            else if (GameSettings.Current.GameOn && GameSettings.Current.GamePause && !GameSettings.Current.GameOver)
             {
                 GameSettings.Current.GamePause = false;
                 PauseMenu.SetActive(false);
@@ -1238,7 +1224,7 @@ public class GameBoard : MonoBehaviour
             {
                 PauseMenu.SetActive(true);
             }
-            else if (!GameSettings.Current.GameOn && PauseMenu.activeInHierarchy == GameIsOn)
+            else if (!GameSettings.Current.GameOn && PauseMenu.activeInHierarchy)
             {
                 PauseMenu.SetActive(false);
             }
