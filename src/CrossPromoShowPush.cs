@@ -127,8 +127,7 @@ public class CrossPromoShowPush : MonoBehaviour {
 				yield return IconFile;
 				if (IconFile.error==null)
 				{
-						Sprite sprite = new Sprite();
-						sprite = Sprite.Create(IconFile.texture, new Rect(0, 0, IconFile.texture.width, IconFile.texture.height), Vector2.zero);
+						Sprite sprite = Sprite.Create(IconFile.texture, new Rect(0, 0, IconFile.texture.width, IconFile.texture.height), Vector2.zero);
 						Icon.GetComponent <Image>().sprite = sprite;
 				}
 		}
